@@ -346,7 +346,7 @@ public partial class Main : XtraForm
     private void LoadFile(string fileName)
     {
         activeFile = fileName;
-        Text =$"{Application.ProductName} v{Application.ProductVersion} - {Path.GetFileName(activeFile)}";
+        Text =$"{Application.ProductName} v{Application.ProductVersion.Split('+')[0]} - {Path.GetFileName(activeFile)}";
         panel.UseWaitCursor = true;
         Cursor = Cursors.WaitCursor;
         // Example: "C:\a\Report.Docx" yields "DOCX". A file with no extension yields "" and
