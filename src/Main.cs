@@ -304,7 +304,7 @@ public partial class Main : XtraForm
                 ezViewer.Close();
             }
 
-            if (shell.GetSubKeyNames().Any(t => t.Equals("EZViewer")))
+            if (shell.GetSubKeyNames().Any(t => t.Equals("EZViewer", StringComparison.OrdinalIgnoreCase)))
             {
                 shell.DeleteSubKey("EZViewer");
             }
