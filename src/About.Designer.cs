@@ -36,7 +36,7 @@ partial class About
         MaximizeBox = false;
         MinimizeBox = false;
         Name = "About";
-        StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+        StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
         Text = "About";
         ResumeLayout(false);
     }

@@ -10,6 +10,16 @@ namespace DevExpress.XtraEditors;
 
 public class XtraForm : Form
 {
+    protected override void OnLoad(EventArgs e)
+    {
+        var location = Location;
+        base.OnLoad(e);
+        // Windows places the form before Load, so a place set in Load stands; Mono places it after.
+        if (Location != location)
+        {
+            StartPosition = FormStartPosition.Manual;
+        }
+    }
 }
 
 public static class XtraMessageBox

@@ -24,12 +24,6 @@ public class SpreadsheetControl : DataGridView
     {
         AllowDrop = true;
         AllowUserToAddRows = false;
-        UserDeletingRow += (sender, e) =>
-        {
-            var removing = new CancelEventArgs();
-            RowsRemoving?.Invoke(this, removing);
-            e.Cancel = removing.Cancel;
-        };
     }
 
     public SpreadsheetControlOptions Options { get; } = new();
@@ -62,6 +56,21 @@ public class SpreadsheetControl : DataGridView
 
             Rows.Add(values);
         }
+    }
+
+    protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+    {
+        if (e.KeyCode == Keys.Delete && SelectedRows.Count > 0)
+        {
+            var removing = new CancelEventArgs();
+            RowsRemoving?.Invoke(this, removing);
+            if (removing.Cancel)
+            {
+                return true;
+            }
+        }
+
+        return base.ProcessDataGridViewKey(e);
     }
 
     // A, B, ... Z, AA, AB, ...
