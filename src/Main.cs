@@ -56,9 +56,9 @@ public partial class Main : XtraForm
         if (locationX < 0 || locationY < 0)
         {
 
-            // Example: on a 1920x1080 primary screen this gives (448, 156).
-            locationX = Screen.PrimaryScreen.Bounds.Width / 2 - 512;
-            locationY = Screen.PrimaryScreen.Bounds.Height / 2 - 384;
+            // Example: on a 1920x1080 primary screen this gives (560, 240).
+            locationX = Screen.PrimaryScreen.Bounds.Width / 2 - 400;
+            locationY = Screen.PrimaryScreen.Bounds.Height / 2 - 300;
 
             Width = 800;
             Height = 600;
@@ -160,6 +160,11 @@ public partial class Main : XtraForm
         DragDrop += (ss, ee) =>
         {
             var filePaths = (string[])ee.Data.GetData(DataFormats.FileDrop);
+            if (filePaths == null)
+            {
+                return;
+            }
+
             List<string> folderList = filePaths.ToList();
             LoadFile(folderList.First());
         };
@@ -225,7 +230,7 @@ public partial class Main : XtraForm
 
         btnOpen.ItemClick += (ss, ee) =>
         {
-            var od = new OpenFileDialog();
+            using var od = new OpenFileDialog();
             od.Multiselect = false;
             od.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
             if (od.ShowDialog() == DialogResult.OK)
@@ -301,8 +306,9 @@ public partial class Main : XtraForm
                 // DeleteSubKey throws while a key still has subkeys, so command must go before
                 // EZViewer is removed.
                 ezViewer.DeleteSubKey("command");
-                ezViewer.Close();
             }
+
+            ezViewer.Close();
 
             if (shell.GetSubKeyNames().Any(t => t.Equals("EZViewer", StringComparison.OrdinalIgnoreCase)))
             {
@@ -353,8 +359,13 @@ public partial class Main : XtraForm
         // normally falls through to hex.
         var ext = Path.GetExtension(fileName)?.ToUpperInvariant().Replace(".", "");
         txtOpenFile.Caption = fileName;
-        // Removes the previous viewer. With the DoEvents below, the empty panel and wait cursor
-        // paint before a slow load.
+        // Removes and disposes the previous viewer. With the DoEvents below, the empty panel and
+        // wait cursor paint before a slow load.
+        foreach (var viewer in panel.Controls.Cast<Control>().ToArray())
+        {
+            viewer.Dispose();
+        }
+
         panel.Controls.Clear();
         Application.DoEvents();
         // Re-enabled for the rich viewers; the hex branches turn it off again.
@@ -483,7 +494,8 @@ public partial class Main : XtraForm
                     };
                     pict.DragDrop += DragDropEvt;
                     panel.Controls.Add(pict);
-                    using var bmpTemp = new FileStream(fileName, FileMode.Open, FileAccess.Read);
+                    // GDI+ reads the stream for the image's lifetime, so it is a copy left open.
+                    var bmpTemp = new MemoryStream(File.ReadAllBytes(fileName));
                     pict.Image = System.Drawing.Image.FromStream(bmpTemp);
                 }
                 else
@@ -514,6 +526,11 @@ public partial class Main : XtraForm
         {
             // Any failure from a viewer above discards its control and shows the raw bytes
             // instead.
+            foreach (var viewer in panel.Controls.Cast<Control>().ToArray())
+            {
+                viewer.Dispose();
+            }
+
             panel.Controls.Clear();
             XtraMessageBox.Show("Error loading file: " + ex.Message + "\r\n\r\nDefaulting to Hex view", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             btnHexView.Enabled = false;
@@ -526,7 +543,15 @@ public partial class Main : XtraForm
             rawHexViewer.DragDrop += DragDropEvt;
             panel.Controls.Add(rawHexViewer);
 
-            rawHexViewer.UpdateRawBytes(File.ReadAllBytes(fileName), 0, 0);
+            try
+            {
+                // A path that cannot be read at all, such as a folder, leaves the hex view empty.
+                rawHexViewer.UpdateRawBytes(File.ReadAllBytes(fileName), 0, 0);
+            }
+            catch (Exception)
+            {
+                // ignored; the box above showed why
+            }
         }
 
         panel.UseWaitCursor = false;
@@ -536,8 +561,9 @@ public partial class Main : XtraForm
     private void DragDropEvt(object sender, DragEventArgs e)
     {
         string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
-        // An empty drop list is ignored; otherwise only the first path loads.
-        if (files.Length == 0)
+        // Data without files, or an empty drop list, is ignored; otherwise only the first path
+        // loads.
+        if (files == null || files.Length == 0)
         {
             return;
         }

@@ -122,9 +122,15 @@ public class JobTests : IDisposable
     {
         Run();
         Drop(_main, Write("first.txt", "first"));
-        Drop(All(_main).OfType<RichEditControl>().Single(), Write("second.bin", "second"), "third.txt");
+        var first = All(_main).OfType<RichEditControl>().Single();
+        Drop(first, Write("second.bin", "second"), "third.txt");
         Assert.EndsWith("second.bin", Item("txtOpenFile").Text);
-        Assert.Single(All(_main).OfType<HexViewer>());
+        Assert.True(first.IsDisposed);
+        var viewer = All(_main).OfType<HexViewer>().Single();
+
+        Drop(_main, new DataObject(DataFormats.Text, "words"));
+        Drop(viewer, new DataObject(DataFormats.Text, "words"));
+        Assert.EndsWith("second.bin", Item("txtOpenFile").Text);
     }
 
     [Fact]
@@ -228,6 +234,10 @@ public class JobTests : IDisposable
         Assert.Contains("Error loading file: ", seen);
         Assert.StartsWith("00000000  41 42 ", All(_main).OfType<HexViewer>().Single().Text);
         Assert.False(Item("btnHexView").Enabled);
+
+        Assert.Contains("Error loading file: ", Answer(() => Drop(_main, _work)));
+        Assert.Equal("", All(_main).OfType<HexViewer>().Single().Text);
+        Assert.Equal(Cursors.Default, _main.Cursor);
     }
 
     [Fact]
@@ -295,7 +305,12 @@ public class JobTests : IDisposable
 
     private static void Drop(Control target, params string[] paths)
     {
-        var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, paths), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move);
+        Drop(target, new DataObject(DataFormats.FileDrop, paths));
+    }
+
+    private static void Drop(Control target, DataObject data)
+    {
+        var drop = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move);
         typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { drop });
     }
 
