@@ -290,7 +290,7 @@ partial class Main
         Name = "Main";
         StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
         Text = "EZViewer";
-        Load += Form1_Load;
+        Load += Main_Load;
         ((System.ComponentModel.ISupportInitialize)barManager1).EndInit();
         ((System.ComponentModel.ISupportInitialize)sharedImageCollection1.ImageSource).EndInit();
         ((System.ComponentModel.ISupportInitialize)sharedImageCollection1).EndInit();

@@ -25,7 +25,7 @@ namespace EZViewer;
 public partial class Main : XtraForm
 {
     /// <summary>
-    /// Set in Form1_Load and read from Closing.
+    /// Set in Main_Load and read from Closing.
     /// </summary>
     internal static Settings GeneralSettings;
     private readonly string _baseDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
@@ -39,7 +39,7 @@ public partial class Main : XtraForm
     }
 
 
-    private void Form1_Load(object sender, EventArgs e)
+    private void Main_Load(object sender, EventArgs e)
     {
         GeneralSettings = new Settings(Path.Combine(_baseDirectory, @"EZViewer.settings"));
 
