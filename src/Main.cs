@@ -15,7 +15,6 @@ using DevExpress.XtraPdfViewer;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraSpreadsheet;
 using Microsoft.Win32;
-using static HexEditorControl.HexViewer;
 using YamlDotNet.Serialization;
 using Commands = DevExpress.XtraSpreadsheet.Commands;
 
@@ -165,8 +164,7 @@ public partial class Main : XtraForm
                 return;
             }
 
-            List<string> folderList = filePaths.ToList();
-            LoadFile(folderList.First());
+            LoadFile(filePaths.First());
         };
 
         DragOver += (ss, ee) =>
@@ -301,7 +299,7 @@ public partial class Main : XtraForm
                 return;
             }
 
-            if ((ezViewer).GetSubKeyNames().Any(t => t.Equals("command")))
+            if (ezViewer.GetSubKeyNames().Any(t => t.Equals("command")))
             {
                 // DeleteSubKey throws while a key still has subkeys, so command must go before
                 // EZViewer is removed.
@@ -339,9 +337,7 @@ public partial class Main : XtraForm
                 return;
             }
 
-            var tst = args.Skip(1).ToArray();
-            var val = tst[0];
-            LoadFile(val);
+            LoadFile(args[1]);
 
         };
 
@@ -568,10 +564,7 @@ public partial class Main : XtraForm
             return;
         }
 
-        var folderList = files.ToList();
-
-
-        LoadFile(folderList.First());
+        LoadFile(files.First());
 
 
     }
