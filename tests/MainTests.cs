@@ -27,7 +27,7 @@ using Xunit;
 namespace EZViewer.Tests;
 
 // Each test drives Main as Program creates it; modal boxes are answered by a timer.
-public class JobTests : IDisposable
+public class MainTests : IDisposable
 {
     private static readonly string Dir = Path.GetDirectoryName(typeof(Main).Assembly.Location);
     private readonly string _settings = Path.Combine(Dir, "EZViewer.settings");
@@ -46,6 +46,8 @@ public class JobTests : IDisposable
         {
             form.Dispose();
         }
+
+        Application.DoEvents();
 
         File.Delete(_settings);
         Directory.Delete(_work, true);
@@ -348,7 +350,7 @@ public class JobTests : IDisposable
     private void Run()
     {
         _main = new Main();
-        // Shown would open the test host's own arguments; J4 runs the real command line.
+        // Shown would open the test host's own arguments; OpenFromCommandLine runs the real command line.
         typeof(Form).GetField("shown_raised", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_main, true);
         _main.Show();
         Application.DoEvents();
