@@ -350,7 +350,8 @@ public class MainTests : IDisposable
     private void Run()
     {
         _main = new Main();
-        // Shown would open the test host's own arguments; OpenFromCommandLine runs the real command line.
+        // Shown would open the test host's own arguments; OpenFromCommandLine runs the real
+        // command line.
         typeof(Form).GetField("shown_raised", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_main, true);
         _main.Show();
         Application.DoEvents();
